@@ -921,6 +921,7 @@ public class GameManager : MonoBehaviour
 	{
 		
 		foreach (GameObject g in MenuUI) {
+			mainmenu.SetActive (false);
 		}
 	}
 	public void OnMenuUI()

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class sec : MonoBehaviour
+{
+	public static bool next;
+}

@@ -96,7 +96,7 @@ public class GameManagerTests
 	[Fact]
 	public void ChoosingALevelStoresItAndAsksForTheSplash ()
 	{
-		GameManager gm = Host.Load ("MainMenu");
+		Host.Load ("MainMenu");
 		Act ("Play", "LevelSlection:3");
 		Assert.Equal (3, PlayerPrefs.GetInt ("Level"));
 		Assert.Equal ("Splash", Application.requestedLevel);

@@ -28,7 +28,7 @@ public class GameManagerTests
 
 	static void Act (params string[] actions) => Array.ForEach (actions, Host.Act);
 
-	// The jobs, one test each.
+	// What GameManager does, one test each.
 
 	[Fact]
 	public void StartShowsTheStoredCarAndAppliesUnsetSettingsAsOn ()
@@ -292,7 +292,7 @@ public class GameManagerTests
 		Assert.Equal (1, PlayerPrefs.GetInt ("PauseAdsShow"));
 	}
 
-	// The rules and branches that the jobs rest on.
+	// The rules and branches that these rest on.
 
 	[Fact]
 	public void StartWithSettingsStoredOffMutesAndShowsTheOffIcons ()
